@@ -153,7 +153,7 @@ namespace Velvelio
         /// <summary>
         /// 控制卡集合
         /// </summary>
-        List<Card> lst = new List<Card>();
+        internal List<Card> lst = new List<Card>();
         delegate void ShowMessageforViewCallBack(string text);
         /// <summary>
         /// 接收的数据
@@ -187,6 +187,7 @@ namespace Velvelio
             receiveUpdClient = new UdpClient(ipendpoint);
             //实例化一个线程
             receiveThread = new Thread(new ThreadStart(ReceiveMessage));
+            receiveThread.IsBackground = true;
             receiveThread.Start();
             //设置可收数据
             enRec = true;
@@ -204,13 +205,11 @@ namespace Velvelio
                 //发送内容
                 string message = "07 07 01 23";
                 //发送Ip
-                string sendIp = "255.255.255.255";
+                string sendIp = System.Configuration.ConfigurationManager.AppSettings["BroadcastIp"];
                 //转换IPAddress
                 IPAddress ipp = IPAddress.Parse(ip);               
                 //创建IP和端口设置
                 IPEndPoint iep = new IPEndPoint(ipp, int.Parse(prot));
-                //创建发送端口
-                sendUdpClient = new UdpClient(iep);
                 //创建接收端口为1020
                 sendUdpClient = new UdpClient(1020);
                 //赋值Ip
@@ -243,7 +242,7 @@ namespace Velvelio
             //服务器Ip
             n.ServerIp = getServerIp(receiveBytes);
             //控制卡名
-            n.LedName = VelvelioConvert.GetChsFromHex(getLedName(receiveBytes));
+            n.LedName = velvelio.VelvelioConvert.GetChsFromHex(getLedName(receiveBytes));
             //控制卡GateWay
             n.GateWay = getGateWay(receiveBytes);
             //控制卡宽

@@ -15,7 +15,7 @@ public class AppLogger
 
                 if (!Directory.Exists(logpath)) Directory.CreateDirectory(logpath);
 
-                sw = new StreamWriter(logpath + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + ".log", true);
+                sw = new StreamWriter(Path.Combine(logpath, DateTime.Now.ToString("yyyy-MM-dd") + ".log"), true);
                 strMsg = DateTime.Now.ToString("yyyy-MM-dd HH:mm") + ":" + strMsg;
                 sw.WriteLine(strMsg);
                 sw.WriteLine("====================================================");

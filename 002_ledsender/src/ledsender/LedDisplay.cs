@@ -115,7 +115,7 @@ public class LedDisplay
         strdata = "0505000000000400" + second + minute + hour + day + weekday + month + year;
 
         UdpClient objUDP2 = new UdpClient();
-        IPAddress ipa = IPAddress.Parse("255.255.255.255");
+        IPAddress ipa = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["BroadcastIp"]);
 
         int ipport = 8453;
 
