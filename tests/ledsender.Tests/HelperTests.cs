@@ -15,7 +15,7 @@ namespace ledsender.Tests
         [Fact]
         public void ModBusCrc_OfHexString()
         {
-            Assert.Equal("84 0A", AppUtilities.GetCRC16Data("010300000001"));
+            Assert.Equal("84 0A", AppUtilities.GetCRC16Data("01 03 00 00 00 01"));
             Assert.Equal(0, AppUtilities.GetModBusCRC("01030"));
         }
 
@@ -41,7 +41,7 @@ namespace ledsender.Tests
         }
 
         [Fact]
-        public void SaveAppConfig_ChangesOneKey_GetFileContentReadsIt_IpCheck()
+        public void SaveAppConfig_ChangesOneKey_GetFileContentReadsIt_IpCheck_LocalIp()
         {
             string exe = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".exe");
             File.WriteAllText(exe + ".config", "<configuration><appSettings><add key=\"a\" value=\"1\" /><add key=\"b\" value=\"2\" /></appSettings></configuration>");
@@ -51,6 +51,7 @@ namespace ledsender.Tests
             Assert.Contains("key=\"b\" value=\"3\"", config);
             Assert.True(AppUtilities.ipcheck("127.0.0.1"));
             Assert.False(AppUtilities.ipcheck("256.1.1.1"));
+            Assert.Contains(AppUtilities.GetLocalIP(), new Velvelio.AutoIP().LocalIp());
         }
 
         [Fact]

@@ -43,6 +43,12 @@ namespace ledsender.Tests
                 Assert.Equal("21-21-55-AA-00-00-00-00-04-00-00-00-05-00-48-65-6C-6C-6F", BitConverter.ToString(card.Receive(ref remote)));
                 Assert.Equal("发送成功", form.Controls["lbl_Status"].Text);
 
+                form.Controls["txt_Text"].Text = "A\tB" + new string('C', 297);
+                ((Button)form.Controls["btn_Send"]).PerformClick();
+                byte[] packet = card.Receive(ref remote);
+                Assert.Equal(314, packet.Length);
+                Assert.Equal("2C-01-41-09-42-43", BitConverter.ToString(packet, 12, 6));
+
                 form.Controls["txt_Ip"].Text = "256.1.1.1";
                 ((Button)form.Controls["btn_Send"]).PerformClick();
                 Assert.Equal("控制卡IP无效", form.Controls["lbl_Status"].Text);

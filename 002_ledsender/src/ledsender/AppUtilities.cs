@@ -95,8 +95,9 @@ public class AppUtilities
         IPHostEntry IPHost;
         string strLocalIP = "";
         IPHost = Dns.GetHostEntry(System.Environment.MachineName); //取得本机IP
-        if (IPHost.AddressList.Length > 1)
-            strLocalIP = IPHost.AddressList[1].ToString();
+        IPAddress ip = Array.Find(IPHost.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+        if (ip != null)
+            strLocalIP = ip.ToString();
         return strLocalIP;
     }
 
@@ -189,7 +190,7 @@ public class AppUtilities
     public static string GetCRC16Data(string CRC)
     {
         if (!string.IsNullOrEmpty(CRC))
-            if (CRC.Length % 2 == Conversions.ToDouble("0"))
+            if (CRC.Replace(" ", "").Length % 2 == Conversions.ToDouble("0"))
             {
                 ValCRC = GetModBusCRC(CRC);
                 checked
@@ -221,6 +222,8 @@ public class AppUtilities
 
             StreamReader reader = new StreamReader(s, encode);
             strResult = reader.ReadToEnd();
+            reader.Close();
+            wResp.Close();
         }
         catch (Exception ex)
         {

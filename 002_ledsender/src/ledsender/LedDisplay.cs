@@ -18,25 +18,25 @@ public class LedDisplay
     {
         if (zone > 0)
         {
+            //创建实例
+            UdpClient objUDP = new UdpClient();
             try
             {
-                //创建实例
                 if (fontcolor < 1) fontcolor = 1;
                 if (stunt < 1) stunt = 1;
                 if (speed < 1) speed = 1;
                 if (holdtime < 1) holdtime = 1;
-                UdpClient objUDP = new UdpClient();
 
                 objUDP.Connect(IPaddress, 8453);
 
                 string hex1 = "212155aa" + String.Format("{0:X2}", zone - 1) + String.Format("{0:X2}", fontcolor - 1) + String.Format("{0:X2}", stunt - 1) + String.Format("{0:X2}", speed - 1) + Getstaytime(holdtime - 1);
-                string hex2 = Conversion.Hex(System.Text.Encoding.Default.GetByteCount(txtinfo));
-                hex2 = Strings.Right("0" + hex2 + "00", 4);
+                string hex2 = String.Format("{0:X4}", System.Text.Encoding.Default.GetByteCount(txtinfo));
+                hex2 = hex2.Substring(2, 2) + hex2.Substring(0, 2);
                 string strtemp = txtinfo;
                 txtinfo = "";
                 for (int i = 1; i <= Strings.Len(strtemp); i++)
                 {
-                    txtinfo = txtinfo + Conversion.Hex(Strings.Asc(Strings.Mid(strtemp, i, 1))) + " ";
+                    txtinfo = txtinfo + String.Format("{0:X2}", Strings.Asc(Strings.Mid(strtemp, i, 1))) + " ";
                 }
 
                 hex1 = (hex1 + hex2 + txtinfo).Replace("FFFF", "").Replace(" ", "").Replace("\r\n", "");
@@ -54,6 +54,7 @@ public class LedDisplay
             }
             catch (Exception)
             {
+                objUDP.Close();
                 return false;
             }
         }
@@ -134,6 +135,7 @@ public class LedDisplay
         }
         catch (Exception)
         {
+            objUDP2.Close();
             return false;
 
         }
