@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using velvelio;
+using Velvelio;
 using Xunit;
 
 namespace ledsender.Tests
@@ -51,7 +51,7 @@ namespace ledsender.Tests
             Assert.Contains("key=\"b\" value=\"3\"", config);
             Assert.True(AppUtilities.ipcheck("127.0.0.1"));
             Assert.False(AppUtilities.ipcheck("256.1.1.1"));
-            Assert.Contains(AppUtilities.GetLocalIP(), new Velvelio.AutoIP().LocalIp());
+            Assert.Contains(AppUtilities.GetLocalIP(), new AutoIP().LocalIp());
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace velvelio
+namespace Velvelio
 {
     internal class VelvelioConvert
     {
