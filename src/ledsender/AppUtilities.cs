@@ -6,7 +6,6 @@ using System.Xml;
 using System.Web;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 public class AppUtilities
 {
@@ -73,7 +72,7 @@ public class AppUtilities
             {
                 Byte[] buffer;
                 FileStream fs = File.Open(strFileFullPath, FileMode.Open, FileAccess.Read);
-                buffer = new byte[(int)fs.Length - 1 + 1];
+                buffer = new byte[(int)fs.Length];
                 fs.Read(buffer, 0, (int)fs.Length);
                 strResult = (new System.Text.UTF8Encoding()).GetString(buffer);
                 fs.Close();
@@ -147,12 +146,11 @@ public class AppUtilities
     public static long GetModBusCRC(string DATA)
     {
         DATA = DATA.Replace(" ", "");
-        long GetModBusCRC = default(long);
         long A, I, J;
         int DATALEN = Strings.Len(DATA);
         if (DATALEN % 2 > 0)
-            return GetModBusCRC;
-        DATALEN = Convert.ToInt32(Math.Round(DATALEN / 2d - 1d));
+            return 0;
+        DATALEN = DATALEN / 2 - 1;
 
         byte[] BBYT = new byte[DATALEN + 1];
 
@@ -179,8 +177,7 @@ public class AppUtilities
             }
         }
         A %= 65536L;
-        GetModBusCRC = A;
-        return GetModBusCRC;
+        return A;
     }
 
 
@@ -190,13 +187,13 @@ public class AppUtilities
     public static string GetCRC16Data(string CRC)
     {
         if (!string.IsNullOrEmpty(CRC))
-            if (CRC.Replace(" ", "").Length % 2 == Conversions.ToDouble("0"))
+            if (CRC.Replace(" ", "").Length % 2 == 0)
             {
                 ValCRC = GetModBusCRC(CRC);
                 checked
                 {
                     CrcLowByte = (byte)(ValCRC % 256L);
-                    CrcHighByte = (byte)Math.Round(Conversion.Int(ValCRC / 256d));
+                    CrcHighByte = (byte)(ValCRC / 256L);
                 }
                 Str = Strings.Right("0" + Conversion.Hex(CrcLowByte), 2) + " " + Strings.Right("0" + Conversion.Hex(CrcHighByte), 2);
             }

@@ -40,15 +40,15 @@ public class LedDisplay
                 }
 
                 hex1 = (hex1 + hex2 + txtinfo).Replace("FFFF", "").Replace(" ", "").Replace("\r\n", "");
-                byte[] byteSendInformation = new byte[Convert.ToInt32(Math.Round(Math.Round(hex1.Length / 2d - 1d)) + 1 - 1 + 1)];
+                byte[] byteSendInformation = new byte[Convert.ToInt32(Math.Round(hex1.Length / 2d - 1d) + 1)];
                 for (int i = 1; i <= hex1.Length - 1; i = i + 2)
                 {
                     checked
                     {
-                        byteSendInformation[(int)Math.Round(Math.Round((i - 1) / 2d))] = (byte)Math.Round(Math.Round(Conversion.Val("&H" + Strings.Mid(hex1, i, 2))));
+                        byteSendInformation[(i - 1) / 2] = (byte)Math.Round(Conversion.Val("&H" + Strings.Mid(hex1, i, 2)));
                     }
                 }
-                objUDP.Send(byteSendInformation, Convert.ToInt32(Math.Round(Math.Round(hex1.Length / 2d))));
+                objUDP.Send(byteSendInformation, Convert.ToInt32(Math.Round(hex1.Length / 2d)));
                 objUDP.Close();
                 return true;
             }
@@ -70,15 +70,14 @@ public class LedDisplay
     private static string Getstaytime(int time)
     {
         if (time < 0) time = 0;
-        string[] byt = new string[] { 0.ToString(), 0.ToString(), 0.ToString(), 0.ToString(), 0.ToString(), 0.ToString(), 0.ToString(), 0.ToString() };
+        string[] byt = new string[] { "0", "0", "0", "0", "0", "0", "0", "0" };
         string sbyt = String.Format("{0:X8}", time);
         for (int i = 0; i <= 7; i++)
         {
             byt[i] = Strings.Mid(sbyt, i + 1, 1);
         }
 
-        StringBuilder sb = new StringBuilder();
-        return sb.Append(byt[6] + byt[7] + byt[4] + byt[5] + byt[2] + byt[3] + byt[0] + byt[1]).ToString();
+        return byt[6] + byt[7] + byt[4] + byt[5] + byt[2] + byt[3] + byt[0] + byt[1];
 
     }
 
@@ -126,7 +125,7 @@ public class LedDisplay
             byte[] byteSendInformation = new byte[Convert.ToInt32(Math.Round(strdata.Length / 2d - 1d) + 1)];
             for (int i = 1; i <= strdata.Length - 1; i = i + 2)
             {
-                byteSendInformation[Convert.ToInt32(Math.Round((i - 1) / 2d))] = Convert.ToByte(Math.Round(Conversion.Val("&H" + Strings.Mid(strdata, i, 2))));
+                byteSendInformation[(i - 1) / 2] = Convert.ToByte(Math.Round(Conversion.Val("&H" + Strings.Mid(strdata, i, 2))));
             }
             objUDP2.Send(byteSendInformation, byteSendInformation.Length, endpoint);
             objUDP2.Close();

@@ -87,11 +87,6 @@ namespace Microsoft.VisualBasic
         {
             return Hex(Convert.ToInt32(Number, CultureInfo.CurrentCulture));
         }
-
-        public static double Int(double Number)
-        {
-            return Math.Floor(Number);
-        }
     }
 
     public static class Information
@@ -112,17 +107,6 @@ namespace Microsoft.VisualBasic
         public static DateTime Today
         {
             get { return DateTime.Today; }
-        }
-    }
-
-    namespace CompilerServices
-    {
-        public static class Conversions
-        {
-            public static double ToDouble(string Value)
-            {
-                return double.Parse(Value, CultureInfo.CurrentCulture);
-            }
         }
     }
 
