@@ -188,7 +188,7 @@ namespace Velvelio
             //转换IPAddress
             IPAddress ip = IPAddress.Parse(send.Ip);
             //创建IP和端口设置
-            IPEndPoint iep = new IPEndPoint(ip, int.Parse("8453"));
+            IPEndPoint iep = new IPEndPoint(ip, 8453);
             //发送数据
             sendUdpClient.Send(sendBuf, sendBuf.Length, iep);
             sendUdpClient.Close();
@@ -245,10 +245,10 @@ namespace Velvelio
             {
                 if (i == 27)
                 {
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16));
+                    ipStr.Append(recByte[i]);
                 }
                 else
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16) + ".");
+                    ipStr.Append(recByte[i] + ".");
             }
             return ipStr.ToString();
         }
@@ -263,10 +263,10 @@ namespace Velvelio
             {
                 if (i == 154)
                 {
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16));
+                    ipStr.Append(recByte[i]);
                 }
                 else
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16) + ".");
+                    ipStr.Append(recByte[i] + ".");
             }
             return ipStr.ToString();
         }
@@ -281,10 +281,10 @@ namespace Velvelio
             {
                 if (i == 160)
                 {
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16));
+                    ipStr.Append(recByte[i]);
                 }
                 else
-                    ipStr.Append(Convert.ToInt32(recByte[i].ToString("X2"), 16) + ".");
+                    ipStr.Append(recByte[i] + ".");
             }
             return ipStr.ToString();
         }
@@ -294,7 +294,7 @@ namespace Velvelio
         /// <returns></returns>
         private string getLedWidth(byte[] recByte)
         {
-            return (Convert.ToInt32(recByte[8].ToString("X2"), 16)*8).ToString();
+            return (recByte[8]*8).ToString();
         }
         /// <summary>
         /// 获取控制卡的高
@@ -302,7 +302,7 @@ namespace Velvelio
         /// <returns></returns>
         private string getLedHeight(byte[] recByte)
         {
-            return Convert.ToInt32(recByte[10].ToString("X2"), 16).ToString();
+            return recByte[10].ToString();
         }
         /// <summary>
         /// 获取控制卡的名字
@@ -311,7 +311,7 @@ namespace Velvelio
         private string getLedName(byte[] recByte)
         {
             StringBuilder nameStr = new StringBuilder();
-            for (int i = 125, k = Convert.ToInt32(recByte[124].ToString("X2"), 16) + 124; i < k+1; i++)
+            for (int i = 125, k = recByte[124] + 124; i < k+1; i++)
             {
 
                 nameStr.Append(recByte[i].ToString("X2"));
