@@ -12,9 +12,9 @@ namespace ledsender
         }
 
         // 使用 3DES 密钥对 Base64 编码的加密字符串进行解密。
-        public String Decrypt(String original)
+        public String Decrypt(String encrypted)
         {
-            return Decrypt(original, "YOUR_ENCRYPTION_KEY", System.Text.Encoding.Default);
+            return Decrypt(encrypted, "YOUR_ENCRYPTION_KEY", System.Text.Encoding.Default);
         }
 
         // 使用 3DES 密钥解密 Byte[] 数组。
@@ -25,9 +25,9 @@ namespace ledsender
         }
 
         // 使用指定的 3DES 密钥对加密后的字符串进行 Base64 解密。
-        public static String Decrypt(String original, String key)
+        public static String Decrypt(String encrypted, String key)
         {
-            return Decrypt(original, key, System.Text.Encoding.Default);
+            return Decrypt(encrypted, key, System.Text.Encoding.Default);
         }
 
         // 使用指定的 3DES 密钥解密 Byte[] 数组。
